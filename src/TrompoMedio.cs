@@ -1,0 +1,62 @@
+using System;
+[Serializable]
+public class TrompoMedio : UnityEngine.MonoBehaviour
+{
+    private UnityEngine.GameObject pel;
+    private float velocidad;
+    private float angulo;
+    private float fuerza_cos;
+    private float fuerza_sin;
+    public UnityEngine.AudioClip clipCae;
+    
+    public virtual void PlayAudioClip(UnityEngine.AudioClip clip)
+    {
+        this.audio.clip = clip;
+        this.audio.Play();
+    }
+    
+    public virtual void Start()
+    {
+        this.velocidad = 4.9f;
+        this.pel = UnityEngine.GameObject.Find("Pelota");
+    }
+    
+    public virtual void Update()
+    {
+        this.transform.Rotate(new UnityEngine.Vector3(0, 10, 0));
+        if (!Globales.enpausa)
+        {
+            // Atan2 takes x first, so the angle is measured from +z, which is why sin drives x and
+            // cos drives z.
+            this.angulo = (float)UnityEngine.Mathf.Atan2(((float)this.pel.transform.position.x - this.transform.position.x), ((float)this.pel.transform.position.z - this.transform.position.z));
+            this.fuerza_cos = (float)(this.velocidad * (float)UnityEngine.Mathf.Cos(this.angulo));
+            this.fuerza_sin = (float)(this.velocidad * (float)UnityEngine.Mathf.Sin(this.angulo));
+        }
+    }
+    
+    public virtual void FixedUpdate()
+    {
+        // Force is set in Update and applied here; while paused it keeps its last value but is not
+        // applied.
+        if (!Globales.enpausa)
+            this.rigidbody.AddForce(new UnityEngine.Vector3(this.fuerza_sin, 0, this.fuerza_cos));
+    }
+    
+    public virtual void OnCollisionEnter(UnityEngine.Collision col)
+    {
+        // Only the first hit while the state is "jugandose" counts; setting "perdida" below blocks
+        // any repeat.
+        if (col.gameObject.name == "Pelota" && Globales.estado_partida == "jugandose")
+        {
+            this.PlayAudioClip(this.clipCae);
+            this.audio.loop = false;
+            this.rigidbody.isKinematic = false;
+            this.rigidbody.AddForce(new UnityEngine.Vector3(this.pel.rigidbody.velocity.x * -100, 0, this.pel.rigidbody.velocity.z * -100));
+            Globales.estado_partida = "perdida";
+        }
+    }
+    
+    public virtual void Main()
+    {
+    }
+}

@@ -1,0 +1,25 @@
+using System;
+[Serializable]
+public class ZonaPatear : UnityEngine.MonoBehaviour
+{
+    public UnityEngine.Transform linea_comienzo;
+    public UnityEngine.Transform linea_final;
+    
+    public virtual void Start()
+    {
+        // zona_patear.y sets the start line and x the end line.
+        float z_comienzo = Globales.zona_patear.y;
+        UnityEngine.Vector3 pos_comienzo = this.linea_comienzo.position;
+        // Transform.position returns a copy, so it is edited and then assigned back.
+        pos_comienzo.z = z_comienzo;
+        this.linea_comienzo.position = pos_comienzo;
+        float z_final = Globales.zona_patear.x;
+        UnityEngine.Vector3 pos_final = this.linea_final.position;
+        pos_final.z = z_final;
+        this.linea_final.position = pos_final;
+    }
+    
+    public virtual void Main()
+    {
+    }
+}
