@@ -193,6 +193,37 @@ else
 idioma = "english";
 PlayerPrefs.SetString( "idiomaTextos", "english" );
 }
+// The HUD labels for the two languages of the tutorial texts.
+if ( idioma == "english" )
+{
+idioma_chapter = "Chapter";
+idioma_level = "Level";
+idioma_shots = "Shots:";
+idioma_unlimited = "Unlimited";
+idioma_dribbling = "Dribbling:";
+idioma_allowed = "Allowed";
+idioma_forbidden = "Forbidden";
+idioma_timer1 = "Time left";
+idioma_timer2 = "Hold on";
+idioma_timer3 = "Goal opens in";
+idioma_pausa = "Pause";
+idioma_player = "Player";
+}
+else if ( idioma == "spanish" )
+{
+idioma_chapter = "Capítulo";
+idioma_level = "Nivel";
+idioma_shots = "Tiros:";
+idioma_unlimited = "Ilimitados";
+idioma_dribbling = "Regate:";
+idioma_allowed = "Permitido";
+idioma_forbidden = "Prohibido";
+idioma_timer1 = "Tiempo restante";
+idioma_timer2 = "Resiste";
+idioma_timer3 = "La meta se abre en";
+idioma_pausa = "Pausa";
+idioma_player = "Jugador";
+}
 // Each chapter progress value defaults to 0 on first run.
 if ( PlayerPrefs.HasKey( "cap1" ) )
 {
