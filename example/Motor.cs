@@ -68,20 +68,20 @@ public static class Motor
 		Iniciacion iniciacion = Nuevo("Iniciacion", 0, 0, 0, typeof(Iniciacion)).GetComponent<Iniciacion>();
 		foreach (FieldInfo f in typeof(Iniciacion).GetFields(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly))
 			f.SetValue(iniciacion, f.FieldType == typeof(Transform) ? cancha[f.Name == "pelota" ? "Pelota" : f.Name].transform : cancha[f.Name]);
-		Enviar("Awake");
-		Enviar("Start");
+		Enviar("Awake", cancha.Values);
+		Enviar("Start", cancha.Values);
 	}
 
 	/// <summary>One frame, with the touches and keys that the host has set in Input. Returns the scene asked for.</summary>
 	public static string Cuadro()
 	{
 		Time.deltaTime = Paso * Time.timeScale;
-		Enviar("Update");
-		Enviar("FixedUpdate");
+		Enviar("Update", GameObject.vivos);
+		Enviar("FixedUpdate", GameObject.vivos);
 		Physics.Simulate(Time.deltaTime);
 		Contactos();
 		GUI.dibujos.Clear();
-		Enviar("OnGUI");
+		Enviar("OnGUI", GameObject.vivos);
 		tiempo += Paso;
 		string pedido = Application.nivelPedido;
 		if (pedido == "Cancha")
@@ -114,10 +114,10 @@ public static class Motor
 		}
 	}
 
-	/// <summary>Sends the message to every active object, as the engine does.</summary>
-	static void Enviar(string mensaje)
+	/// <summary>Sends the message to every active object of those, as the engine does.</summary>
+	static void Enviar(string mensaje, IEnumerable<GameObject> objetos)
 	{
-		foreach (GameObject o in GameObject.vivos.ToList())
+		foreach (GameObject o in objetos.ToList())
 			if (o.activeSelf && GameObject.vivos.Contains(o))
 				o.SendMessage(mensaje);
 	}
