@@ -33,11 +33,11 @@ public static class Escena
 		}
 	}
 
-	/// <summary>Skips the tutorial and the countdown: play has just begun.</summary>
+	/// <summary>Skips the tutorial and the countdown: the clock is past 1, where a pause holds.</summary>
 	public static void Jugando()
 	{
 		Globales.tiempo_partida = -5;
-		Correr(2.7f);
+		Correr(3.2f);
 	}
 
 	public static GameObject O(string nombre) { return Motor.cancha[nombre]; }
