@@ -35,19 +35,17 @@ touch0 = Input.GetTouch( 0 );
 // reference.
 GUI.DrawTexture( new Rect( touch0.position.x - 32 * Globales.aspect_width, Screen.height - touch0.position.y - 32 * Globales.aspect_width, 64 * Globales.aspect_width, 64 * Globales.aspect_height ), bot_touch0 );
 }
-// Only the first check uses the local count; the later ones read TouchControls.contador, so they
-// depend on that value matching Input.touchCount this frame.
-if ( TouchControls.contador > 1 )
+if ( contador > 1 )
 {
 touch0 = Input.GetTouch( 1 );
 GUI.DrawTexture( new Rect( touch0.position.x - 32 * Globales.aspect_width, Screen.height - touch0.position.y - 32 * Globales.aspect_width, 64 * Globales.aspect_width, 64 * Globales.aspect_height ), bot_touch1 );
 }
-if ( TouchControls.contador > 2 )
+if ( contador > 2 )
 {
 touch0 = Input.GetTouch( 2 );
 GUI.DrawTexture( new Rect( touch0.position.x - 32 * Globales.aspect_width, Screen.height - touch0.position.y - 32 * Globales.aspect_width, 64 * Globales.aspect_width, 64 * Globales.aspect_height ), bot_touch2 );
 }
-if ( TouchControls.contador > 3 )
+if ( contador > 3 )
 {
 touch0 = Input.GetTouch( 3 );
 GUI.DrawTexture( new Rect( touch0.position.x - 32 * Globales.aspect_width, Screen.height - touch0.position.y - 32 * Globales.aspect_width, 64 * Globales.aspect_width, 64 * Globales.aspect_height ), bot_touch3 );
