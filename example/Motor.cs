@@ -43,7 +43,9 @@ public static class Motor
 		Nuevo("Gol1", 0, 1.4f, 7, typeof(Gol1));
 		Nuevo("Gol2", 0, 1.4f, -7, typeof(Gol2));
 		Nuevo("ContornoPelota", 0, 6, 0, typeof(ContornoPelota)).GetComponent<ContornoPelota>().target = pelota.transform;
-		Nuevo("Sombra", 0, 0.01f, 0, typeof(Sombra)).GetComponent<Sombra>().target = pelota.transform;
+		Sombra sombra = Nuevo("Sombra", 0, 0.01f, 0, typeof(Sombra)).GetComponent<Sombra>();
+		sombra.target = pelota.transform;
+		sombra.offset = new Vector2(-0.15f, 0.15f);
 		ZonaPatear zona = Nuevo("ZonaPatear", 0, 0, 0, typeof(ZonaPatear)).GetComponent<ZonaPatear>();
 		zona.linea_comienzo = Nuevo("Linea_comienzo", 0, 0.01f, -6).transform;
 		zona.linea_final = Nuevo("Linea_final", 0, 0.01f, 6).transform;
