@@ -106,12 +106,14 @@ public class ObjetosTests
 	{
 		Jugar(1, 9);
 		Assert.Equal(1, Globales.cerraduras);
-		foreach (float golpe in new[] { 4f, 8f, 8f })
+		foreach ((float golpe, int cerraduras) in new[] { (4f, 1), (8f, 0) })
 		{
 			Poner("Pelota", 0, 0.5f, 1);
 			Pelota.velocity = new Vector3(0, 0, golpe);
 			Correr(0.3f);
+			Assert.Equal(cerraduras, Globales.cerraduras);
 		}
+		O("Derribable").SendMessage("OnCollisionEnter", new Collision { gameObject = O("Pelota"), relativeVelocity = new Vector3(0, 0, 8) });
 		Assert.Equal(0, Globales.cerraduras);
 		Assert.Single(Sonidos, "clipDerribado");
 		Correr(1);

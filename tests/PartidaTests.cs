@@ -127,7 +127,7 @@ public class PartidaTests
 		Assert.Contains(Pantalla, t => t != null && t.StartsWith("Ahora puedes ver una VALLA ALTA"));
 		Correr(0.1f, "0 touch 0 Began 384 324\n0.05 touch 0 Ended 384 324");
 		Assert.Contains("clipAdelante", Sonidos);
-		Assert.True(Globales.tiempo_partida > -5);
+		Assert.InRange(Globales.tiempo_partida, -4.99f, -4.8f);
 		Assert.Contains("conteo3", Pantalla);
 		Assert.DoesNotContain("texto_back", Pantalla);
 
