@@ -120,7 +120,7 @@ public static class Motor
 	static void Enviar(string mensaje, IEnumerable<GameObject> objetos)
 	{
 		foreach (GameObject o in objetos.ToList())
-			if (o.activeSelf && GameObject.vivos.Contains(o))
+			if (o.activeSelf)
 				o.SendMessage(mensaje);
 	}
 
