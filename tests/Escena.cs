@@ -40,6 +40,9 @@ public static class Escena
 		Correr(3.2f);
 	}
 
+	/// <summary>A one-finger tap at that screen point, as a touch script.</summary>
+	public static string Toque(int x, int y) { return $"0 touch 0 Began {x} {y}\n0.05 touch 0 Ended {x} {y}"; }
+
 	public static GameObject O(string nombre) { return Motor.cancha[nombre]; }
 
 	public static Rigidbody Pelota { get { return O("Pelota").rigidbody; } }

@@ -158,7 +158,7 @@ public class ObjetosTests
 		Correr(0.5f);
 		Assert.Equal(0.4f, O("Sprites_bajo").GetComponent<Animator>().speed);
 		Assert.True(O("Sprites_bajo").activeSelf);
-		Correr(0.1f, "0 touch 0 Began 384 324\n0.05 touch 0 Ended 384 324");
+		Correr(0.1f, Toque(384, 324));
 		Assert.False(O("Sprites_bajo").activeSelf);
 	}
 

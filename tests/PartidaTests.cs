@@ -77,7 +77,7 @@ public class PartidaTests
 		Assert.Equal(1, Globales.cerraduras);
 		Globales.estado_partida = "ganoP1";
 		Globales.cant_tiros = 0;
-		Correr(0.1f, "0 touch 0 Began 454 461\n0.05 touch 0 Ended 454 461");
+		Correr(0.1f, Toque(454, 461));
 		Assert.Equal(10, Globales.nivel);
 		Assert.Equal("jugandose", Globales.estado_partida);
 		Assert.Equal(999, Globales.cant_tiros);
@@ -125,7 +125,7 @@ public class PartidaTests
 		Correr(2);
 		Assert.Equal(-10, Globales.tiempo_partida);
 		Assert.Contains(Pantalla, t => t != null && t.StartsWith("Ahora puedes ver una VALLA ALTA"));
-		Correr(0.1f, "0 touch 0 Began 384 324\n0.05 touch 0 Ended 384 324");
+		Correr(0.1f, Toque(384, 324));
 		Assert.Contains("clipAdelante", Sonidos);
 		Assert.InRange(Globales.tiempo_partida, -4.99f, -4.8f);
 		Assert.Contains("conteo3", Pantalla);
@@ -218,7 +218,7 @@ public class PartidaTests
 	[Fact]
 	public void J7_PausaReanudaReiniciaYVaAlMenu()
 	{
-		const string pausa = "0 touch 0 Began 43 986\n0.05 touch 0 Ended 43 986";
+		string pausa = Toque(43, 986);
 		Jugar(1, 11);
 		Jugando();
 		Correr(0.1f, pausa);
@@ -228,7 +228,7 @@ public class PartidaTests
 		float reloj = Globales.tiempo_partida;
 		Correr(1);
 		Assert.Equal(reloj, Globales.tiempo_partida);
-		Correr(0.1f, "0 touch 0 Began 384 554\n0.05 touch 0 Ended 384 554");
+		Correr(0.1f, Toque(384, 554));
 		Assert.False(Globales.enpausa);
 		Assert.Equal(2, Time.timeScale);
 		Correr(0.2f, pausa + "\n0.1 touch 0 Began 311 500\n0.15 touch 0 Ended 311 500");
@@ -263,12 +263,12 @@ public class PartidaTests
 		Correr(1);
 		Assert.Equal(new[] { "clipGana" }, Sonidos);
 		Assert.Contains("pulgar_arriba", Pantalla);
-		Correr(0.1f, "0 touch 0 Began 388 460\n0.05 touch 0 Ended 388 460");
+		Correr(0.1f, Toque(388, 460));
 		Assert.Equal("MenuPrincipal", Application.nivelPedido);
 		Assert.Equal(4, PlayerPrefs.GetInt("cap2"));
 
 		Globales.capitulo2 = 7;
-		Correr(0.1f, "0 touch 0 Began 315 461\n0.05 touch 0 Ended 315 461");
+		Correr(0.1f, Toque(315, 461));
 		Assert.Equal(13, Globales.nivel);
 		Assert.Equal(7, Globales.capitulo2);
 		Assert.Equal(4, PlayerPrefs.GetInt("cap2"));
@@ -284,7 +284,7 @@ public class PartidaTests
 			Correr(Motor.Paso);
 			Assert.Equal(siguiente, Pantalla.Contains("bot_next"));
 		}
-		Correr(0.1f, "0 touch 0 Began 454 461\n0.05 touch 0 Ended 454 461");
+		Correr(0.1f, Toque(454, 461));
 		Assert.Equal(100, Globales.nivel);
 	}
 
@@ -297,11 +297,11 @@ public class PartidaTests
 		Assert.Equal(new[] { "clipPierde" }, Sonidos);
 		Assert.Contains("pulgar_abajo", Pantalla);
 		Assert.DoesNotContain("bot_next", Pantalla);
-		Correr(0.1f, "0 touch 0 Began 315 461\n0.05 touch 0 Ended 315 461");
+		Correr(0.1f, Toque(315, 461));
 		Assert.Equal("jugandose", Globales.estado_partida);
 		Assert.Equal(0, PlayerPrefs.GetInt("cap2"));
 		Globales.estado_partida = "perdida";
-		Correr(0.1f, "0 touch 0 Began 452 460\n0.05 touch 0 Ended 452 460");
+		Correr(0.1f, Toque(452, 460));
 		Assert.Equal("MenuPrincipal", Application.nivelPedido);
 	}
 
@@ -313,14 +313,14 @@ public class PartidaTests
 		Correr(0.5f);
 		Assert.Equal(new[] { "pulgar_abajo", "pulgar_arriba2" }, Pantalla.Where(t => t != null && t.StartsWith("pulgar")));
 		Assert.Equal(new[] { "clipGana" }, Sonidos);
-		Correr(0.1f, "0 touch 0 Began 452 212\n0.05 touch 0 Ended 452 212");
+		Correr(0.1f, Toque(452, 212));
 		Assert.Equal("MenuPrincipal", Application.nivelPedido);
 
 		Jugar(3, 1);
 		Globales.marcador1 = 5;
 		Correr(Motor.Paso * 2);
 		Assert.Equal(new[] { "pulgar_arriba", "pulgar_abajo2" }, Pantalla.Where(t => t != null && t.StartsWith("pulgar")));
-		Correr(0.1f, "0 touch 0 Began 315 212\n0.05 touch 0 Ended 315 212");
+		Correr(0.1f, Toque(315, 212));
 		Assert.Equal("jugandose", Globales.estado_partida);
 	}
 
