@@ -707,9 +707,10 @@ public class GUI_match_control : MonoBehaviour
 			}
 		}
 		Conteo();
-		// Pausing is only possible during live play after kickoff, so a countdown or result screen
-		// cannot be paused.
-		if (!(Globales.tiempo_partida <= 0) && !Globales.enpausa && Globales.estado_partida == "jugandose")
+		// Pausing is only possible during live play once the first second after kickoff is past,
+		// since Update ends any pause within that second, so a countdown or result screen cannot be
+		// paused.
+		if (!(Globales.tiempo_partida < 1) && !Globales.enpausa && Globales.estado_partida == "jugandose")
 		{
 			if (GUI.Button(new Rect(42 * Globales.aspect_width, 32 * Globales.aspect_height, 88 * Globales.aspect_width, 88 * Globales.aspect_width), bot_pausa, botStyle))
 			{

@@ -220,7 +220,11 @@ public class PartidaTests
 	{
 		string pausa = Toque(43, 986);
 		Jugar(1, 11);
-		Jugando();
+		Globales.tiempo_partida = -5;
+		Correr(2.75f);
+		Correr(0.4f, pausa);
+		Assert.False(Globales.enpausa);
+		Assert.True(Globales.tiempo_partida > 1);
 		Correr(0.1f, pausa);
 		Assert.True(Globales.enpausa);
 		Assert.Equal(0, Time.timeScale);
