@@ -49,7 +49,7 @@ public static class Motor
 		ZonaPatear zona = Nuevo("ZonaPatear", 0, 0, 0, typeof(ZonaPatear)).GetComponent<ZonaPatear>();
 		zona.linea_comienzo = Nuevo("Linea_comienzo", 0, 0.01f, -6).transform;
 		zona.linea_final = Nuevo("Linea_final", 0, 0.01f, 6).transform;
-		Nuevo("Pared", 0, 1, 6.8f, typeof(ControlClausurado));
+		Nuevo("Pared", 0, 1, -6.8f, typeof(ControlClausurado));
 		Nuevo("Cerradura_arco", 0, 1.4f, 6.6f, typeof(CerraduraArco));
 		Nuevo("Barrera", 0, 1, 3);
 		Nuevo("Barrera_hor", 0, 0.5f, 5.5f, typeof(Barrera_Horizontal), typeof(Rigidbody), typeof(AudioSource)).GetComponent<Barrera_Horizontal>().frecuencia = 5;
@@ -91,29 +91,54 @@ public static class Motor
 		return pedido;
 	}
 
-	/// <summary>The engine's contacts: the goal triggers, and the ball against an active obstacle.</summary>
+	/// <summary>The engine's contacts: the goal triggers, and the ball against an active obstacle; a solid one turns it back.</summary>
 	static void Contactos()
 	{
 		GameObject pelota = cancha["Pelota"];
 		Vector3 p = pelota.transform.position;
+		bool Hacia(GameObject o) => pelota.rigidbody.velocity.z * (o.transform.position.z - anterior.z) > 0;
 		if (Math.Abs(p.x) < 1.19f && p.y < 2.85f)
 		{
-			if (anterior.z <= 6.55f && p.z > 6.55f) cancha["Gol1"].SendMessage("OnTriggerEnter", new Collider { gameObject = pelota });
-			if (anterior.z >= -6.55f && p.z < -6.55f) cancha["Gol2"].SendMessage("OnTriggerEnter", new Collider { gameObject = pelota });
+			if (anterior.z <= 6.55f && p.z > 6.55f) Gol(pelota, "Gol1", "Cerradura_arco");
+			if (anterior.z >= -6.55f && p.z < -6.55f) Gol(pelota, "Gol2", "Pared");
 		}
-		anterior = p;
-		foreach (string nombre in new[] { "Trompo_rapido", "Trompo_medio", "Trompo_lento", "Trompo_acc", "Barrera_hor", "Derribable" })
+		foreach (string nombre in new[] { "Valla_baja", "Valla_alta" })
+		{
+			GameObject valla = cancha[nombre];
+			float z = valla.transform.position.z;
+			if (valla.activeSelf && (anterior.z < z) != (p.z < z) && (nombre == "Valla_baja" ? p.y < 1.1f : p.y > 0.7f) && Hacia(valla))
+				Chocar(pelota, valla, true);
+		}
+		foreach (string nombre in new[] { "Trompo_rapido", "Trompo_medio", "Trompo_lento", "Trompo_acc", "Barrera", "Barrera_hor", "Derribable" })
 		{
 			GameObject o = cancha[nombre];
 			if (!o.activeSelf || (o.transform.position - p).magnitude >= 1)
 				tocando.Remove(o);
 			else if (tocando.Add(o))
-			{
-				Vector3 relativa = pelota.rigidbody.velocity - (o.rigidbody?.velocity ?? Vector3.zero);
-				pelota.SendMessage("OnCollisionEnter", new Collision { gameObject = o, relativeVelocity = relativa });
-				o.SendMessage("OnCollisionEnter", new Collision { gameObject = pelota, relativeVelocity = relativa });
-			}
+				Chocar(pelota, o, !nombre.StartsWith("Trompo") && o.transform.position.y > 0 && Hacia(o));
 		}
+		anterior = pelota.transform.position;
+	}
+
+	/// <summary>The ball across a goal line: the goal's trigger, or a bounce while the closing object is active.</summary>
+	static void Gol(GameObject pelota, string gol, string cierre)
+	{
+		if (cancha[cierre].activeSelf)
+			Chocar(pelota, cancha[cierre], true);
+		else
+			cancha[gol].SendMessage("OnTriggerEnter", new Collider { gameObject = pelota });
+	}
+
+	/// <summary>Both get the contact; on a bounce the ball goes back along z to where it was, turned back.</summary>
+	static void Chocar(GameObject pelota, GameObject o, bool rebota)
+	{
+		Rigidbody bola = pelota.rigidbody;
+		Vector3 relativa = bola.velocity - (o.rigidbody?.velocity ?? Vector3.zero);
+		pelota.SendMessage("OnCollisionEnter", new Collision { gameObject = o, relativeVelocity = relativa });
+		o.SendMessage("OnCollisionEnter", new Collision { gameObject = pelota, relativeVelocity = relativa });
+		if (!rebota) return;
+		bola.velocity = new Vector3(bola.velocity.x, bola.velocity.y, -bola.velocity.z);
+		pelota.transform.position = new Vector3(pelota.transform.position.x, pelota.transform.position.y, anterior.z);
 	}
 
 	/// <summary>Sends the message to every active object of those, as the engine does.</summary>

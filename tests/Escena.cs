@@ -43,6 +43,12 @@ public static class Escena
 	/// <summary>A one-finger tap at that screen point, as a touch script.</summary>
 	public static string Toque(int x, int y) { return $"0 touch 0 Began {x} {y}\n0.05 touch 0 Ended {x} {y}"; }
 
+	/// <summary>Support finger 0 at that point, then finger 1 swiping up through the ball at the centre.</summary>
+	public static string Patada(int apoyoX, int apoyoY)
+	{
+		return $"0 touch 0 Began {apoyoX} {apoyoY}\n0.1 touch 1 Began 384 400\n0.15 touch 1 Moved 384 470\n0.2 touch 1 Moved 384 540\n0.25 touch 1 Ended 384 540\n0.3 touch 0 Ended {apoyoX} {apoyoY}";
+	}
+
 	public static GameObject O(string nombre) { return Motor.cancha[nombre]; }
 
 	public static Rigidbody Pelota { get { return O("Pelota").rigidbody; } }

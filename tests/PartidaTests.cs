@@ -368,4 +368,39 @@ public class PartidaTests
 		Assert.Equal(0, Globales.marcador2);
 		Assert.Equal(6, O("Pelota").transform.position.y);
 	}
+
+	[Fact]
+	public void ElArcoCerradoLaVallaYLaParedDevuelvenLaPelota()
+	{
+		Jugar(1, 8);
+		Jugando();
+		Correr(0.6f, Patada(150, 512));
+		Assert.Equal("jugandose", Globales.estado_partida);
+		Assert.True(Pelota.velocity.z < -5);
+		O("Pelota").transform.position = new Vector3(0, 0.5f, -4);
+		Correr(0.1f);
+		Assert.False(O("Cerradura_arco").activeSelf);
+		O("Pelota").transform.position = new Vector3(0, 0.5f, 0);
+		Pelota.velocity = Vector3.zero;
+		Correr(1, Patada(150, 512));
+		Assert.Equal("ganoP1", Globales.estado_partida);
+
+		foreach ((int apoyo, string estado) in new[] { (150, "jugandose"), (284, "ganoP1") })
+		{
+			Jugar(1, 2);
+			Jugando();
+			Correr(1, Patada(apoyo, 512));
+			Assert.Equal(estado, Globales.estado_partida);
+		}
+
+		Jugar(1, 11);
+		Jugando();
+		Tiro(-6.5f, -5);
+		Assert.Equal((0, 0), (Globales.marcador1, Globales.marcador2));
+		Assert.True(Pelota.velocity.z > 0);
+		Jugar(2, 1);
+		Jugando();
+		Tiro(-6.5f, -5);
+		Assert.Equal(1, Globales.marcador2);
+	}
 }

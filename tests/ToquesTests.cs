@@ -4,12 +4,6 @@ using static Escena;
 
 public class ToquesTests
 {
-	/// <summary>Support finger 0 at that point, then finger 1 swiping up through the ball at the centre.</summary>
-	static string Patada(int apoyoX, int apoyoY)
-	{
-		return $"0 touch 0 Began {apoyoX} {apoyoY}\n0.1 touch 1 Began 384 400\n0.15 touch 1 Moved 384 470\n0.2 touch 1 Moved 384 540\n0.25 touch 1 Ended 384 540\n0.3 touch 0 Ended {apoyoX} {apoyoY}";
-	}
-
 	[Fact]
 	public void J10_PatadaConDosDedos()
 	{
