@@ -10,15 +10,18 @@ public class ObjetosTests
 	public void J14_RebotaFueraDeLaCanchaSalvoPorLaBocaDelArco()
 	{
 		Jugar(2, 1);
-		foreach ((Vector3 donde, Vector3 rebote) in new[] {
-			(new Vector3(4.6f, 0.5f, 0), new Vector3(-1, 1, 1)),
-			(new Vector3(-4.6f, 0.5f, 0), new Vector3(-1, 1, 1)),
-			(new Vector3(2, 0.5f, 6.6f), new Vector3(1, 1, -1)),
-			(new Vector3(0, 3, -6.6f), new Vector3(1, 1, -1)),
-			(new Vector3(0, 1, 6.6f), new Vector3(1, 1, 1)) })
+		foreach ((Vector3 donde, Vector3 salida, Vector3 rebote) in new[] {
+			(new Vector3(4.6f, 0.5f, 0), new Vector3(1, 1, 1), new Vector3(-1, 1, 1)),
+			(new Vector3(-4.6f, 0.5f, 0), new Vector3(-1, 1, 1), new Vector3(1, 1, 1)),
+			(new Vector3(2, 0.5f, 6.6f), new Vector3(1, 1, 1), new Vector3(1, 1, -1)),
+			(new Vector3(0, 3, -6.6f), new Vector3(1, 1, -1), new Vector3(1, 1, 1)),
+			(new Vector3(0, 1, 6.6f), new Vector3(1, 1, 1), new Vector3(1, 1, 1)) })
 		{
 			O("Pelota").transform.position = donde;
-			Pelota.velocity = new Vector3(1, 1, 1);
+			Pelota.velocity = salida;
+			O("Pelota").SendMessage("Update");
+			Assert.Equal(rebote, Pelota.velocity);
+			// Still outside on the next frame, it keeps coming back.
 			O("Pelota").SendMessage("Update");
 			Assert.Equal(rebote, Pelota.velocity);
 		}

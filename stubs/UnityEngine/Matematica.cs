@@ -104,6 +104,7 @@ namespace UnityEngine
 		public static float Cos(float f) { return (float)Math.Cos(f); }
 		public static float Floor(float f) { return (float)Math.Floor(f); }
 		public static float Abs(float f) { return Math.Abs(f); }
+		public static float Sign(float f) { return f >= 0 ? 1 : -1; }
 	}
 
 	public struct Color
