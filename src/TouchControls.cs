@@ -495,7 +495,7 @@ public class TouchControls : MonoBehaviour
                                 estado2 = 0;
                                 pie_patea2 = -1;
                             }
-                            // Indices above the one that ended are shifted down by one, highest
+                            // Indices above the one that ended are shifted down by one, lowest
                             // first, so each stays matched to its finger. Only indices up to 3 are
                             // handled, so a fifth touch is not tracked. Each if/else chain moves
                             // at most one slot per level.
@@ -512,15 +512,6 @@ public class TouchControls : MonoBehaviour
                             }
                             else if (i == 1)
                             {
-                                if (pie_apoyo1 == 3)
-                                    pie_apoyo1 = 2;
-                                else if (pie_apoyo2 == 3)
-                                    pie_apoyo2 = 2;
-                                else if (pie_patea1 == 3)
-                                    pie_patea1 = 2;
-                                else if (pie_patea2 == 3)
-                                    pie_patea2 = 2;
-
                                 if(pie_apoyo1 == 2)
                                     pie_apoyo1 = 1;
                                 else if (pie_apoyo2 == 2)
@@ -529,9 +520,7 @@ public class TouchControls : MonoBehaviour
                                     pie_patea1 = 1;
                                 else if (pie_patea2 == 2)
                                     pie_patea2 = 1;
-                            }
-                            else if (i == 0)
-                            {
+
                                 if (pie_apoyo1 == 3)
                                     pie_apoyo1 = 2;
                                 else if (pie_apoyo2 == 3)
@@ -540,6 +529,17 @@ public class TouchControls : MonoBehaviour
                                     pie_patea1 = 2;
                                 else if (pie_patea2 == 3)
                                     pie_patea2 = 2;
+                            }
+                            else if (i == 0)
+                            {
+                                if (pie_apoyo1 == 1)
+                                    pie_apoyo1 = 0;
+                                else if (pie_apoyo2 == 1)
+                                    pie_apoyo2 = 0;
+                                else if (pie_patea1 == 1)
+                                    pie_patea1 = 0;
+                                else if (pie_patea2 == 1)
+                                    pie_patea2 = 0;
 
                                 if (pie_apoyo1 == 2)
                                     pie_apoyo1 = 1;
@@ -550,14 +550,14 @@ public class TouchControls : MonoBehaviour
                                 else if (pie_patea2 == 2)
                                     pie_patea2 = 1;
 
-                                if (pie_apoyo1 == 1)
-                                    pie_apoyo1 = 0;
-                                else if (pie_apoyo2 == 1)
-                                    pie_apoyo2 = 0;
-                                else if (pie_patea1 == 1)
-                                    pie_patea1 = 0;
-                                else if (pie_patea2 == 1)
-                                    pie_patea2 = 0;
+                                if (pie_apoyo1 == 3)
+                                    pie_apoyo1 = 2;
+                                else if (pie_apoyo2 == 3)
+                                    pie_apoyo2 = 2;
+                                else if (pie_patea1 == 3)
+                                    pie_patea1 = 2;
+                                else if (pie_patea2 == 3)
+                                    pie_patea2 = 2;
                             }
                         }
                     }
@@ -814,15 +814,6 @@ public class TouchControls : MonoBehaviour
                             }
                             else if (i == 1)
                             {
-                                if (pie_apoyo1 == 3)
-                                    pie_apoyo1 = 2;
-                                else if (pie_apoyo2 == 3)
-                                    pie_apoyo2 = 2;
-                                else if (pie_patea1 == 3)
-                                    pie_patea1 = 2;
-                                else if (pie_patea2 == 3)
-                                    pie_patea2 = 2;
-
                                 if (pie_apoyo1 == 2)
                                     pie_apoyo1 = 1;
                                 else if (pie_apoyo2 == 2)
@@ -831,27 +822,18 @@ public class TouchControls : MonoBehaviour
                                     pie_patea1 = 1;
                                 else if (pie_patea2 == 2)
                                     pie_patea2 = 1;
+
+                                if (pie_apoyo1 == 3)
+                                    pie_apoyo1 = 2;
+                                else if (pie_apoyo2 == 3)
+                                    pie_apoyo2 = 2;
+                                else if (pie_patea1 == 3)
+                                    pie_patea1 = 2;
+                                else if (pie_patea2 == 3)
+                                    pie_patea2 = 2;
                             }
                             else if (i == 0)
                             {
-                                if (pie_apoyo1 == 3)
-                                    pie_apoyo1 = 2;
-                                else if (pie_apoyo2 == 3)
-                                    pie_apoyo2 = 2;
-                                else if (pie_patea1 == 3)
-                                    pie_patea1 = 2;
-                                else if (pie_patea2 == 3)
-                                    pie_patea2 = 2;
-
-                                if (pie_apoyo1 == 2)
-                                    pie_apoyo1 = 1;
-                                else if (pie_apoyo2 == 2)
-                                    pie_apoyo2 = 1;
-                                else if (pie_patea1 == 2)
-                                    pie_patea1 = 1;
-                                else if (pie_patea2 == 2)
-                                    pie_patea2 = 1;
-
                                 if (pie_apoyo1 == 1)
                                     pie_apoyo1 = 0;
                                 else if (pie_apoyo2 == 1)
@@ -860,6 +842,24 @@ public class TouchControls : MonoBehaviour
                                     pie_patea1 = 0;
                                 else if (pie_patea2 == 1)
                                     pie_patea2 = 0;
+
+                                if (pie_apoyo1 == 2)
+                                    pie_apoyo1 = 1;
+                                else if (pie_apoyo2 == 2)
+                                    pie_apoyo2 = 1;
+                                else if (pie_patea1 == 2)
+                                    pie_patea1 = 1;
+                                else if (pie_patea2 == 2)
+                                    pie_patea2 = 1;
+
+                                if (pie_apoyo1 == 3)
+                                    pie_apoyo1 = 2;
+                                else if (pie_apoyo2 == 3)
+                                    pie_apoyo2 = 2;
+                                else if (pie_patea1 == 3)
+                                    pie_patea1 = 2;
+                                else if (pie_patea2 == 3)
+                                    pie_patea2 = 2;
                             }
                         }
                     }

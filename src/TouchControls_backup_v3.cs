@@ -399,7 +399,7 @@ public class TouchControls_backup_v3 : MonoBehaviour
 						// When touch i ends, every touch with a higher index moves down by one on
 						// later frames. This block shifts the stored indices to match. For
 						// example, with fingers 0, 1 and 2 down, lifting finger 1 turns stored
-						// index 2 into 1. The steps run from high to low so that each index moves
+						// index 2 into 1. The steps run from low to high so that each index moves
 						// only one place, and indices above 3 are not handled.
 						if(i==2){
 							if(pie_apoyo1==3)
@@ -411,15 +411,6 @@ public class TouchControls_backup_v3 : MonoBehaviour
 							else if(pie_patea2==3)
 								pie_patea2=2;
 						} else if(i==1){
-							if(pie_apoyo1==3)
-								pie_apoyo1=2;
-							else if(pie_apoyo2==3)
-								pie_apoyo2=2;
-							else if(pie_patea1==3)
-								pie_patea1=2;
-							else if(pie_patea2==3)
-								pie_patea2=2;
-							
 							if(pie_apoyo1==2)
 								pie_apoyo1=1;
 							else if(pie_apoyo2==2)
@@ -428,25 +419,16 @@ public class TouchControls_backup_v3 : MonoBehaviour
 								pie_patea1=1;
 							else if(pie_patea2==2)
 								pie_patea2=1;
+							
+							if(pie_apoyo1==3)
+								pie_apoyo1=2;
+							else if(pie_apoyo2==3)
+								pie_apoyo2=2;
+							else if(pie_patea1==3)
+								pie_patea1=2;
+							else if(pie_patea2==3)
+								pie_patea2=2;
 						} else if(i==0){
-							if(pie_apoyo1==3)
-								pie_apoyo1=2;
-							else if(pie_apoyo2==3)
-								pie_apoyo2=2;
-							else if(pie_patea1==3)
-								pie_patea1=2;
-							else if(pie_patea2==3)
-								pie_patea2=2;
-							
-							if(pie_apoyo1==2)
-								pie_apoyo1=1;
-							else if(pie_apoyo2==2)
-								pie_apoyo2=1;
-							else if(pie_patea1==2)
-								pie_patea1=1;
-							else if(pie_patea2==2)
-								pie_patea2=1;
-							
 							if(pie_apoyo1==1)
 								pie_apoyo1=0;
 							else if(pie_apoyo2==1)
@@ -455,6 +437,24 @@ public class TouchControls_backup_v3 : MonoBehaviour
 								pie_patea1=0;
 							else if(pie_patea2==1)
 								pie_patea2=0;
+							
+							if(pie_apoyo1==2)
+								pie_apoyo1=1;
+							else if(pie_apoyo2==2)
+								pie_apoyo2=1;
+							else if(pie_patea1==2)
+								pie_patea1=1;
+							else if(pie_patea2==2)
+								pie_patea2=1;
+							
+							if(pie_apoyo1==3)
+								pie_apoyo1=2;
+							else if(pie_apoyo2==3)
+								pie_apoyo2=2;
+							else if(pie_patea1==3)
+								pie_patea1=2;
+							else if(pie_patea2==3)
+								pie_patea2=2;
 						}
 					}
 				}
@@ -652,15 +652,6 @@ public class TouchControls_backup_v3 : MonoBehaviour
 							else if(pie_patea2==3)
 								pie_patea2=2;
 						} else if(i==1){
-							if(pie_apoyo1==3)
-								pie_apoyo1=2;
-							else if(pie_apoyo2==3)
-								pie_apoyo2=2;
-							else if(pie_patea1==3)
-								pie_patea1=2;
-							else if(pie_patea2==3)
-								pie_patea2=2;
-							
 							if(pie_apoyo1==2)
 								pie_apoyo1=1;
 							else if(pie_apoyo2==2)
@@ -669,25 +660,16 @@ public class TouchControls_backup_v3 : MonoBehaviour
 								pie_patea1=1;
 							else if(pie_patea2==2)
 								pie_patea2=1;
+							
+							if(pie_apoyo1==3)
+								pie_apoyo1=2;
+							else if(pie_apoyo2==3)
+								pie_apoyo2=2;
+							else if(pie_patea1==3)
+								pie_patea1=2;
+							else if(pie_patea2==3)
+								pie_patea2=2;
 						} else if(i==0){
-							if(pie_apoyo1==3)
-								pie_apoyo1=2;
-							else if(pie_apoyo2==3)
-								pie_apoyo2=2;
-							else if(pie_patea1==3)
-								pie_patea1=2;
-							else if(pie_patea2==3)
-								pie_patea2=2;
-							
-							if(pie_apoyo1==2)
-								pie_apoyo1=1;
-							else if(pie_apoyo2==2)
-								pie_apoyo2=1;
-							else if(pie_patea1==2)
-								pie_patea1=1;
-							else if(pie_patea2==2)
-								pie_patea2=1;
-							
 							if(pie_apoyo1==1)
 								pie_apoyo1=0;
 							else if(pie_apoyo2==1)
@@ -696,6 +678,24 @@ public class TouchControls_backup_v3 : MonoBehaviour
 								pie_patea1=0;
 							else if(pie_patea2==1)
 								pie_patea2=0;
+							
+							if(pie_apoyo1==2)
+								pie_apoyo1=1;
+							else if(pie_apoyo2==2)
+								pie_apoyo2=1;
+							else if(pie_patea1==2)
+								pie_patea1=1;
+							else if(pie_patea2==2)
+								pie_patea2=1;
+							
+							if(pie_apoyo1==3)
+								pie_apoyo1=2;
+							else if(pie_apoyo2==3)
+								pie_apoyo2=2;
+							else if(pie_patea1==3)
+								pie_patea1=2;
+							else if(pie_patea2==3)
+								pie_patea2=2;
 						}
 					}
 				}

@@ -97,6 +97,16 @@ public class ToquesTests
 		Jugando();
 		Correr(0.4f, "0 touch 0 Began 150 200\n0 touch 1 Began 150 900\n0.05 touch 2 Began 384 620\n0.1 touch 0 Ended 150 200\n0.2 touch 2 Moved 384 560\n0.25 touch 2 Moved 384 490\n0.3 touch 2 Ended 384 490");
 		Assert.True(Pelota.velocity.z < -5);
+
+		// Player 1's support lifts and their kicking finger, above player 2's, takes its place;
+		// then player 2's support lifts, and player 1 still kicks.
+		foreach (int modo in new[] { 2, 3 })
+		{
+			Jugar(modo, 1);
+			Jugando();
+			Correr(0.5f, "0 touch 0 Began 150 200\n0 touch 1 Began 150 900\n0.05 touch 2 Began 600 200\n0.1 touch 0 Ended 150 200\n0.15 touch 1 Ended 150 900\n0.2 touch 3 Began 384 400\n0.25 touch 3 Moved 384 470\n0.3 touch 3 Moved 384 540\n0.35 touch 3 Ended 384 540");
+			Assert.True(Pelota.velocity.z > 5);
+		}
 	}
 
 	[Fact]
