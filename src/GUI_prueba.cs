@@ -33,22 +33,22 @@ touch0 = Input.GetTouch( 0 );
 // Screen coordinates start at the bottom, GUI at the top, so y is flipped with Screen.height. The
 // offset of 32 and size of 64 centre the texture on the finger and scale it to a 1536x2048
 // reference.
-GUI.DrawTexture( new Rect( touch0.position.x - 32 * Globales.aspect_width, Screen.height - touch0.position.y - 32 * Globales.aspect_width, 64 * Globales.aspect_width, 64 * Globales.aspect_height ), bot_touch0 );
+GUI.DrawTexture( new Rect( touch0.position.x - 32 * Globales.aspect_width, Screen.height - touch0.position.y - 32 * Globales.aspect_height, 64 * Globales.aspect_width, 64 * Globales.aspect_height ), bot_touch0 );
 }
 if ( contador > 1 )
 {
 touch0 = Input.GetTouch( 1 );
-GUI.DrawTexture( new Rect( touch0.position.x - 32 * Globales.aspect_width, Screen.height - touch0.position.y - 32 * Globales.aspect_width, 64 * Globales.aspect_width, 64 * Globales.aspect_height ), bot_touch1 );
+GUI.DrawTexture( new Rect( touch0.position.x - 32 * Globales.aspect_width, Screen.height - touch0.position.y - 32 * Globales.aspect_height, 64 * Globales.aspect_width, 64 * Globales.aspect_height ), bot_touch1 );
 }
 if ( contador > 2 )
 {
 touch0 = Input.GetTouch( 2 );
-GUI.DrawTexture( new Rect( touch0.position.x - 32 * Globales.aspect_width, Screen.height - touch0.position.y - 32 * Globales.aspect_width, 64 * Globales.aspect_width, 64 * Globales.aspect_height ), bot_touch2 );
+GUI.DrawTexture( new Rect( touch0.position.x - 32 * Globales.aspect_width, Screen.height - touch0.position.y - 32 * Globales.aspect_height, 64 * Globales.aspect_width, 64 * Globales.aspect_height ), bot_touch2 );
 }
 if ( contador > 3 )
 {
 touch0 = Input.GetTouch( 3 );
-GUI.DrawTexture( new Rect( touch0.position.x - 32 * Globales.aspect_width, Screen.height - touch0.position.y - 32 * Globales.aspect_width, 64 * Globales.aspect_width, 64 * Globales.aspect_height ), bot_touch3 );
+GUI.DrawTexture( new Rect( touch0.position.x - 32 * Globales.aspect_width, Screen.height - touch0.position.y - 32 * Globales.aspect_height, 64 * Globales.aspect_width, 64 * Globales.aspect_height ), bot_touch3 );
 }
 }
 
