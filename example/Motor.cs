@@ -170,7 +170,7 @@ public static class Motor
 }
 
 /// <summary>
-/// A touch script, one event a line: "&lt;seconds&gt; touch &lt;finger&gt; &lt;Began|Moved|Ended&gt; &lt;x&gt; &lt;y&gt;",
+/// A touch script, one event a line: "&lt;seconds&gt; touch &lt;finger&gt; &lt;Began|Moved|Ended|Canceled&gt; &lt;x&gt; &lt;y&gt;",
 /// "&lt;seconds&gt; key Escape" or "&lt;seconds&gt; tilt &lt;x&gt; &lt;y&gt;". A finger stays down, Stationary, between its events.
 /// </summary>
 public class Guion
@@ -191,7 +191,7 @@ public class Guion
 	/// <summary>Sets Input for the frame at that time: lifted fingers go, the others stay still, then the events due.</summary>
 	public void Aplicar(float tiempo)
 	{
-		Input.toques.RemoveAll(t => t.phase == TouchPhase.Ended);
+		Input.toques.RemoveAll(t => t.phase == TouchPhase.Ended || t.phase == TouchPhase.Canceled);
 		for (int i = 0; i < Input.toques.Count; i++)
 			Input.toques[i] = new Touch { fingerId = Input.toques[i].fingerId, position = Input.toques[i].position, phase = TouchPhase.Stationary };
 		Input.teclas.Clear();

@@ -245,7 +245,7 @@ public class TouchControls : MonoBehaviour
                     }
 
                     // Lifting the second finger ends any kick or drag.
-                    if (touch1.phase == TouchPhase.Ended)
+                    if (touch1.phase == TouchPhase.Ended || touch1.phase == TouchPhase.Canceled)
                     {
                         estado1 = 0;                       
                     }
@@ -467,7 +467,7 @@ public class TouchControls : MonoBehaviour
                         // When a finger lifts, its slot is freed. If the support finger lifts, the
                         // kicking finger becomes the new support, and its kick or drag state stays
                         // as it was.
-                        if (touch0.phase == TouchPhase.Ended)
+                        if (touch0.phase == TouchPhase.Ended || touch0.phase == TouchPhase.Canceled)
                         {
                             if (pie_apoyo1 == i)
                             {
@@ -771,7 +771,7 @@ public class TouchControls : MonoBehaviour
                         }
 
                         // Releasing fingers and shifting indices work the same way as in mode 2.
-                        if (touch0.phase == TouchPhase.Ended)
+                        if (touch0.phase == TouchPhase.Ended || touch0.phase == TouchPhase.Canceled)
                         {
                             if (pie_apoyo1 == i)
                             {

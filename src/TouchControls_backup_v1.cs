@@ -157,7 +157,7 @@ public class TouchControls_backup_v1 : MonoBehaviour
 						}
 					}
 				}
-				if (touch1.phase == TouchPhase.Ended) {
+				if (touch1.phase == TouchPhase.Ended || touch1.phase == TouchPhase.Canceled) {
 					estado = 0;
 				}
 			}

@@ -117,7 +117,7 @@ public class TouchControls_backup_v2 : MonoBehaviour
 	    }
 	   }
 	   // Lifting finger 1 ends the kick or drag; a later touch has to start over.
-	   if (touch1.phase == TouchPhase.Ended) {
+	   if (touch1.phase == TouchPhase.Ended || touch1.phase == TouchPhase.Canceled) {
 	    estado = 0;
 	   }
 	  }

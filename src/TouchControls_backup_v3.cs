@@ -202,7 +202,7 @@ public class TouchControls_backup_v3 : MonoBehaviour
 					}
 				}
 			
-				if(touch1.phase==TouchPhase.Ended){
+				if(touch1.phase==TouchPhase.Ended||touch1.phase==TouchPhase.Canceled){
 					estado1=0;
 				}
 			}
@@ -363,7 +363,7 @@ public class TouchControls_backup_v3 : MonoBehaviour
 						}
 					}
 				
-					if(touch0.phase==TouchPhase.Ended){
+					if(touch0.phase==TouchPhase.Ended||touch0.phase==TouchPhase.Canceled){
 						if(pie_apoyo1==i){
 							pie_apoyo1=-1;
 						
@@ -612,7 +612,7 @@ public class TouchControls_backup_v3 : MonoBehaviour
 						}
 					}
 				
-					if(touch0.phase==TouchPhase.Ended){
+					if(touch0.phase==TouchPhase.Ended||touch0.phase==TouchPhase.Canceled){
 						if(pie_apoyo1==i){
 							pie_apoyo1=-1;
 						
