@@ -71,9 +71,9 @@ public class TouchControls_backup_v1 : MonoBehaviour
 		time_threshold1 = 0;
 		threshold_angulo = 20;
 		estado = 0;
-		// Hit radius in pixels is half an inch of screen, e.g. 160 at 320 dpi. Screen.dpi can be 0
-		// on some devices, which would make every touch count as a grab.
-		diametro_pelota = Screen.dpi / 2;
+		// Hit radius in pixels is half an inch of screen, e.g. 160 at 320 dpi. Globales.dpi is used
+		// because Screen.dpi can be 0 on some devices, which would make the ball impossible to touch.
+		diametro_pelota = Globales.dpi / 2;
 		gambeta = 0.3f;
 	}
 	 public virtual void  Update (){
@@ -128,7 +128,7 @@ public class TouchControls_backup_v1 : MonoBehaviour
 								// The contact height falls below the ball centre by a term from
 								// finger 0's distance, so the force is applied low and adds lift
 								// through the y term below.
-								pos_contacto.y = pelota.transform.position.y - 0.5f * (diametro_pelota / dist_pelota0);
+								pos_contacto.y = pelota.transform.position.y - 0.5f * Mathf.Min(1, diametro_pelota / dist_pelota0);
 								angulo1 = Mathf.Atan2 (inicio_touch1.x - touch1.position.x, inicio_touch1.y - touch1.position.y);
 								angulo1 *= 57.29578f;
 								// Screen x and y of the swipe map to world x and z; the sign flip

@@ -41,7 +41,7 @@ public class TouchControls_backup_v2 : MonoBehaviour
 		tiempo_swipe1 = 0;
 		angulo1 = 0;
 		estado = 0;
-		diametro_pelota = Screen.dpi / 2;
+		diametro_pelota = Globales.dpi / 2;
 		gambeta = 0.2f;
 	}
 	 public virtual void  Update (){
@@ -89,7 +89,7 @@ public class TouchControls_backup_v2 : MonoBehaviour
 	     if (dist_pelota1 < diametro_pelota) {
 	      if (pelota.transform.position.y < 1.5f) {
 	       pos_contacto = camara.ScreenToWorldPoint (new Vector3 (touch1.position.x, touch1.position.y, camara.transform.position.y - pelota.transform.position.y));
-	       pos_contacto.y = pelota.transform.position.y - 0.5f * (diametro_pelota / dist_pelota0);
+	       pos_contacto.y = pelota.transform.position.y - 0.5f * Mathf.Min(1, diametro_pelota / dist_pelota0);
 	       angulo1 = Mathf.Atan2 (inicio_touch1.x - touch1.position.x, inicio_touch1.y - touch1.position.y);
 	       angulo1 *= 57.29578f;
 	       fuerza_tiro = new Vector3 (-(inicio_touch1.x - touch1.position.x), (pelota.transform.position.y - pos_contacto.y) * 300, -(inicio_touch1.y - touch1.position.y));

@@ -161,8 +161,8 @@ public class TouchControls_backup_v3 : MonoBehaviour
 								// ratio of the ball size to the standing finger's distance. For
 								// example, with a size of 160 and the standing finger 320 px away,
 								// it sits 0.25 below. A closer standing foot lowers the contact
-								// point, giving more lift.
-								pos_contacto.y=pelota.transform.position.y-0.5f*(diametro_pelota/dist_pelota0);
+								// point, down to the ball's bottom, giving more lift.
+								pos_contacto.y=pelota.transform.position.y-0.5f*Mathf.Min(1,diametro_pelota/dist_pelota0);
 								// Atan2(x, y) measures the swipe direction from the screen's up
 								// axis, in degrees. The value is static, so other scripts can read
 								// the last kick angle.

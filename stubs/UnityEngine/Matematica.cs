@@ -105,6 +105,7 @@ namespace UnityEngine
 		public static float Floor(float f) { return (float)Math.Floor(f); }
 		public static float Abs(float f) { return Math.Abs(f); }
 		public static float Sign(float f) { return f >= 0 ? 1 : -1; }
+		public static float Min(float a, float b) { return Math.Min(a, b); }
 	}
 
 	public struct Color
