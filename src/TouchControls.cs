@@ -92,7 +92,7 @@ public class TouchControls : MonoBehaviour
         estado2 = 0;
         // Ball diameter in pixels, as 6.5% of the physical height scaled by dpi. With alto_fisico
         // 4 and dpi 264, this gives 4*0.065*264 ≈ 68.6 px.
-        diametro_pelota = ((float)Globales.alto_fisico * 0.065f) * Globales.dpi;
+        diametro_pelota = (Globales.alto_fisico * 0.065f) * Globales.dpi;
         // With a gain of 0.2, a 50 px drag offset pushes with force 10 per frame.
         gambeta = 0.2f;
         // All finger slots start empty.

@@ -29,7 +29,7 @@ public class TrompoAcelerado : UnityEngine.MonoBehaviour
     {
         // Spin per frame tracks velocidad: at the start 4.3 gives 5 degrees, and each extra 0.12
         // adds about 1 degree (0.12 * 8.3333 = 1).
-        this.transform.Rotate(new UnityEngine.Vector3(0, (float)(((this.velocidad - 4.3f) * 8.3333f) + 5), 0));
+        this.transform.Rotate(new UnityEngine.Vector3(0, ((this.velocidad - 4.3f) * 8.3333f) + 5, 0));
         // Grows by 0.0333 per second even while paused, so after 60 seconds velocidad is about 6.3
         // and spin about 21.7 degrees per frame.
         this.velocidad = this.velocidad + (0.0333f * UnityEngine.Time.deltaTime);
@@ -37,9 +37,9 @@ public class TrompoAcelerado : UnityEngine.MonoBehaviour
         {
             // Atan2 takes x first, so the angle is measured from +z; the force below therefore
             // puts sin on x and cos on z.
-            this.angulo = (float)UnityEngine.Mathf.Atan2(((float)this.pel.transform.position.x - this.transform.position.x), ((float)this.pel.transform.position.z - this.transform.position.z));
-            this.fuerza_cos = (float)(this.velocidad * (float)UnityEngine.Mathf.Cos(this.angulo));
-            this.fuerza_sin = (float)(this.velocidad * (float)UnityEngine.Mathf.Sin(this.angulo));
+            this.angulo = UnityEngine.Mathf.Atan2(this.pel.transform.position.x - this.transform.position.x, this.pel.transform.position.z - this.transform.position.z);
+            this.fuerza_cos = this.velocidad * UnityEngine.Mathf.Cos(this.angulo);
+            this.fuerza_sin = this.velocidad * UnityEngine.Mathf.Sin(this.angulo);
         }
     }
     

@@ -28,9 +28,9 @@ public class TrompoRapido : UnityEngine.MonoBehaviour
         {
             // Atan2 takes x first, so the angle is measured from +z, which is why sin drives x and
             // cos drives z.
-            this.angulo = (float)UnityEngine.Mathf.Atan2(((float)this.pel.transform.position.x - this.transform.position.x), ((float)this.pel.transform.position.z - this.transform.position.z));
-            this.fuerza_cos = (float)(this.velocidad * (float)UnityEngine.Mathf.Cos(this.angulo));
-            this.fuerza_sin = (float)(this.velocidad * (float)UnityEngine.Mathf.Sin(this.angulo));
+            this.angulo = UnityEngine.Mathf.Atan2(this.pel.transform.position.x - this.transform.position.x, this.pel.transform.position.z - this.transform.position.z);
+            this.fuerza_cos = this.velocidad * UnityEngine.Mathf.Cos(this.angulo);
+            this.fuerza_sin = this.velocidad * UnityEngine.Mathf.Sin(this.angulo);
         }
     }
     
