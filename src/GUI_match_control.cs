@@ -222,7 +222,6 @@ public class GUI_match_control : MonoBehaviour
 
 	public virtual void InfoGUI()
 	{
-		bool a_ = true;
 		// Ten levels per chapter: level 23 gives chapter floor(22/10)+1 = 3. The division is
 		// integer when nivel is an int, which still gives the same floor.
 		cap_temp = (int)(Mathf.Floor((Globales.nivel - 1) / 10) + 1);
@@ -244,7 +243,7 @@ public class GUI_match_control : MonoBehaviour
 		{
 			GUI.Label(new Rect(Globales.aspect_width * 1086, Globales.aspect_height * 10, Globales.aspect_width * 450, Globales.aspect_width * 100), RuntimeServices.op_Addition(RuntimeServices.op_Addition(Globales.idioma_shots, " "), Globales.idioma_unlimited), botStyle);
 		}
-		if (Globales.gambeta == a_)
+		if (Globales.gambeta)
 		{
 			GUI.Label(new Rect(Globales.aspect_width * 1071, Globales.aspect_height * 60, Globales.aspect_width * 465, Globales.aspect_width * 100), RuntimeServices.op_Addition(RuntimeServices.op_Addition(Globales.idioma_dribbling, " "), Globales.idioma_allowed), botStyle);
 		}
@@ -285,14 +284,14 @@ public class GUI_match_control : MonoBehaviour
 	{
 		// The scores are drawn rotated -90 degrees around the origin, so their rects use a
 		// negative x and have the width and height factors swapped.
-		pos = new Vector3((float)0, (float)0, (float)0);
+		pos = new Vector3(0, 0, 0);
 		quat = Quaternion.identity;
-		quat.eulerAngles = new Vector3((float)0, (float)0, -90);
+		quat.eulerAngles = new Vector3(0, 0, -90);
 		GUI.matrix = Matrix4x4.TRS(pos, quat, Vector3.one);
 		GUI.Label(new Rect(Globales.aspect_height * -1497, Globales.aspect_width * 86, Globales.aspect_height * 300, Globales.aspect_width * 100), RuntimeServices.op_Addition(RuntimeServices.op_Addition(Globales.idioma_player, " 1: "), Globales.marcador1.ToString()), botStyle);
 		GUI.Label(new Rect(Globales.aspect_height * -662, Globales.aspect_width * 86, Globales.aspect_height * 300, Globales.aspect_width * 100), RuntimeServices.op_Addition(RuntimeServices.op_Addition(Globales.idioma_player, " 2: "), Globales.marcador2.ToString()), botStyle);
 		// Resets the GUI matrix so later drawing in this OnGUI is not rotated.
-		quat.eulerAngles = new Vector3((float)0, (float)0, (float)0);
+		quat.eulerAngles = new Vector3(0, 0, 0);
 		GUI.matrix = Matrix4x4.TRS(pos, quat, Vector3.one);
 	}
 
@@ -322,17 +321,15 @@ public class GUI_match_control : MonoBehaviour
 			// drawn at 0.75 alpha, reaching 0 at 1.
 			if (!(Globales.tiempo_partida <= 0))
 			{
-				float a = (float)1 - Globales.tiempo_partida;
 				color = GUI.color;
-				color.a = a;
+				color.a = 1 - Globales.tiempo_partida;
 				GUI.color = color;
 			}
 			GUI.DrawTexture(new Rect(662 * Globales.aspect_width, 400 * Globales.aspect_height, 212 * Globales.aspect_width, 360 * Globales.aspect_width), conteo1);
 			// Alpha is put back to 1 after every call, so the fade never leaks into anything drawn
 			// later in OnGUI.
-			float a_ = (float)1;
 			color = GUI.color;
-			color.a = a_;
+			color.a = 1;
 			GUI.color = color;
 			// silbato_tocado makes the whistle play once per countdown even though this runs on
 			// every OnGUI event.
@@ -584,12 +581,11 @@ public class GUI_match_control : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool a_ = true;
 		if (!Globales.enpausa && Globales.estado_partida == "jugandose")
 		{
 			Globales.tiempo_partida += Time.deltaTime;
 		}
-		else if (Globales.enpausa == a_ && !(Globales.tiempo_partida >= 0) && !(Globales.tiempo_partida < -5))
+		else if (Globales.enpausa && !(Globales.tiempo_partida >= 0) && !(Globales.tiempo_partida < -5))
 		{
 			Globales.tiempo_partida += Time.deltaTime;
 		}
@@ -675,7 +671,6 @@ public class GUI_match_control : MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		bool a_ = true;
 		if (Globales.tipojuego == 1)
 		{
 			InfoGUI();
@@ -716,19 +711,19 @@ public class GUI_match_control : MonoBehaviour
 			{
 				PlayAudioClip(clipAdelante);
 				Globales.enpausa = true;
-				Time.timeScale = (float)0;
+				Time.timeScale = 0;
 			}
 			if (Input.GetKey(KeyCode.Escape))
 			{
 				PlayAudioClip(clipAdelante);
 				Globales.enpausa = true;
-				Time.timeScale = (float)0;
+				Time.timeScale = 0;
 				// Starts the frame counter that guards Escape in MenuPausa.
-				contador_back = (float)0;
+				contador_back = 0;
 			}
 		}
 		// The pause menu does not show for the pre-kickoff pause, only once the clock is past 0.
-		if (!(Globales.tiempo_partida <= 0) && Globales.enpausa == a_)
+		if (!(Globales.tiempo_partida <= 0) && Globales.enpausa)
 		{
 			MenuPausa();
 		}
