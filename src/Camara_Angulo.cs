@@ -21,8 +21,6 @@ public class Camara_Angulo : MonoBehaviour {
 		
 		Vector3 posicion = transform.position;
 		posicion.x = -aceleracion.x * 5;
-		transform.position = posicion;
-		posicion = transform.position;
 		posicion.z = aceleracion.y * 5;
 		transform.position = posicion;
 		

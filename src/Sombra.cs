@@ -10,14 +10,9 @@ public class Sombra : MonoBehaviour
 	void Update () 
 	{
 		// Only x and z follow the target minus offset; the shadow's own height stays fixed.
-		float targetX = target.position.x - offset.x; 
 		var pos = transform.position;
-		pos.x = targetX;
-		transform.position = pos;
-
-		float targetZ = target.position.z - offset.y; 
-		pos = transform.position;
-		pos.z = targetZ;
+		pos.x = target.position.x - offset.x;
+		pos.z = target.position.z - offset.y;
 		transform.position = pos;
 	}
 

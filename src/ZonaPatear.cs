@@ -8,14 +8,12 @@ public class ZonaPatear : UnityEngine.MonoBehaviour
     public virtual void Start()
     {
         // zona_patear.y sets the start line and x the end line.
-        float z_comienzo = Globales.zona_patear.y;
         UnityEngine.Vector3 pos_comienzo = this.linea_comienzo.position;
         // Transform.position returns a copy, so it is edited and then assigned back.
-        pos_comienzo.z = z_comienzo;
+        pos_comienzo.z = Globales.zona_patear.y;
         this.linea_comienzo.position = pos_comienzo;
-        float z_final = Globales.zona_patear.x;
         UnityEngine.Vector3 pos_final = this.linea_final.position;
-        pos_final.z = z_final;
+        pos_final.z = Globales.zona_patear.x;
         this.linea_final.position = pos_final;
     }
     
