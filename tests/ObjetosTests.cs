@@ -7,7 +7,7 @@ public class ObjetosTests
 	static void Poner(string nombre, float x, float y, float z) { O(nombre).transform.position = new Vector3(x, y, z); }
 
 	[Fact]
-	public void J14_RebotaFueraDeLaCanchaSalvoPorLaBocaDelArco()
+	public void RebotaFueraDeLaCanchaSalvoPorLaBocaDelArco()
 	{
 		Jugar(2, 1);
 		foreach ((Vector3 donde, Vector3 salida, Vector3 rebote) in new[] {
@@ -28,7 +28,7 @@ public class ObjetosTests
 	}
 
 	[Fact]
-	public void J15_SeisSegundosSeguidosPasadaLaZonaVuelveAlCentro()
+	public void SeisSegundosSeguidosPasadaLaZonaVuelveAlCentro()
 	{
 		Jugar(1, 11);
 		Jugando();
@@ -45,7 +45,7 @@ public class ObjetosTests
 	}
 
 	[Fact]
-	public void J16_ElTrompoPersigueLaPelotaYAlTocarlaPierde()
+	public void ElTrompoPersigueLaPelotaYAlTocarlaPierde()
 	{
 		Jugar(1, 10);
 		GameObject trompo = O("Trompo_lento");
@@ -68,7 +68,7 @@ public class ObjetosTests
 	}
 
 	[Fact]
-	public void J16_CadaTrompoConSuFuerzaYGiro()
+	public void CadaTrompoConSuFuerzaYGiro()
 	{
 		string[] trompos = { "Trompo_lento", "Trompo_medio", "Trompo_rapido", "Trompo_acc" };
 		Jugar(1, 11);
@@ -87,7 +87,7 @@ public class ObjetosTests
 	}
 
 	[Fact]
-	public void J17_ElArqueroGiraPasado4_1()
+	public void ElArqueroGiraPasado4_1()
 	{
 		Jugar(1, 6);
 		Jugando();
@@ -105,7 +105,7 @@ public class ObjetosTests
 	}
 
 	[Fact]
-	public void J18_LaBarreraCaeSoloConUnGolpeFuerte()
+	public void LaBarreraCaeSoloConUnGolpeFuerte()
 	{
 		Jugar(1, 9);
 		Assert.Equal(1, Globales.cerraduras);
@@ -124,7 +124,7 @@ public class ObjetosTests
 	}
 
 	[Fact]
-	public void J19_ElCandadoSeAbreUnaVezConLaPelotaEncima()
+	public void ElCandadoSeAbreUnaVezConLaPelotaEncima()
 	{
 		Jugar(1, 8);
 		Assert.Equal(1, Globales.cerraduras);
@@ -135,7 +135,7 @@ public class ObjetosTests
 	}
 
 	[Fact]
-	public void J20_LaCerraduraDelArcoSeVaSinCandados()
+	public void LaCerraduraDelArcoSeVaSinCandados()
 	{
 		Jugar(1, 8);
 		Correr(0.1f);
@@ -146,7 +146,7 @@ public class ObjetosTests
 	}
 
 	[Fact]
-	public void J21_ObjetosSoloDeUnJugador()
+	public void ObjetosSoloDeUnJugador()
 	{
 		Jugar(1, 1);
 		Assert.True(O("Pared").activeSelf);
@@ -155,7 +155,7 @@ public class ObjetosTests
 	}
 
 	[Fact]
-	public void J22_LasPistasSeVanConLaCuentaAtras()
+	public void LasPistasSeVanConLaCuentaAtras()
 	{
 		Jugar(1, 2);
 		Correr(0.5f);
@@ -166,14 +166,14 @@ public class ObjetosTests
 	}
 
 	[Fact]
-	public void J23_LineasDeLaZonaDePatear()
+	public void LineasDeLaZonaDePatear()
 	{
 		Jugar(1, 4);
 		Assert.Equal((2f, 4f), (O("Linea_comienzo").transform.position.z, O("Linea_final").transform.position.z));
 	}
 
 	[Fact]
-	public void J24_LaCamaraSeInclina()
+	public void LaCamaraSeInclina()
 	{
 		Jugar(1, 11);
 		Correr(0.1f, "0 tilt 0.8 -0.2");
@@ -184,7 +184,7 @@ public class ObjetosTests
 	}
 
 	[Fact]
-	public void J25_ContornoYSombraSiguenALaPelota()
+	public void ContornoYSombraSiguenALaPelota()
 	{
 		Jugar(2, 1);
 		Poner("Pelota", 1, 2, 3);
@@ -198,7 +198,7 @@ public class ObjetosTests
 	}
 
 	[Fact]
-	public void J26_SonidoSegunElGolpe()
+	public void SonidoSegunElGolpe()
 	{
 		Jugar(2, 1);
 		O("Pelota").SendMessage("OnCollisionEnter", new Collision { relativeVelocity = new Vector3(0, 0, 12.5f) });

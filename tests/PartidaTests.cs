@@ -5,7 +5,7 @@ using static Escena;
 public class PartidaTests
 {
 	[Fact]
-	public void J1_ArranqueLeeOEscribeLosAjustes()
+	public void ArranqueLeeOEscribeLosAjustes()
 	{
 		Jugar(1, 1);
 		Assert.Equal(132, Globales.dpi);
@@ -29,7 +29,7 @@ public class PartidaTests
 	}
 
 	[Fact]
-	public void J1_SoloUnDpiEstrictamenteEntre72Y600()
+	public void SoloUnDpiEstrictamenteEntre72Y600()
 	{
 		Jugar(1, 1);
 		foreach ((float pantalla, float usado) in new[] { (72f, 132f), (73f, 73f), (599f, 599f), (600f, 132f) })
@@ -42,7 +42,7 @@ public class PartidaTests
 	}
 
 	[Fact]
-	public void J2_CadaNivelMuestraSusObjetosYReglas()
+	public void CadaNivelMuestraSusObjetosYReglas()
 	{
 		var niveles = new Dictionary<int, (string objetos, int tiros, bool gambeta, float zona, int timer_tipo, float timer)>
 		{
@@ -71,7 +71,7 @@ public class PartidaTests
 	}
 
 	[Fact]
-	public void J2_TrasGanarLaSiguienteCargaEmpiezaOtroPartido()
+	public void TrasGanarLaSiguienteCargaEmpiezaOtroPartido()
 	{
 		Jugar(1, 9);
 		Assert.Equal(1, Globales.cerraduras);
@@ -86,7 +86,7 @@ public class PartidaTests
 	}
 
 	[Fact]
-	public void J3_CuentaAtrasYSaque()
+	public void CuentaAtrasYSaque()
 	{
 		Jugar(2, 1);
 		Assert.Equal(-5, Globales.tiempo_partida);
@@ -106,7 +106,7 @@ public class PartidaTests
 	}
 
 	[Fact]
-	public void J3_EnLosLimitesNoSeDibujaNingunNumero()
+	public void EnLosLimitesNoSeDibujaNingunNumero()
 	{
 		Jugar(2, 1);
 		foreach (float reloj in new[] { -5f, -3f, -1f, 1f })
@@ -119,7 +119,7 @@ public class PartidaTests
 	}
 
 	[Fact]
-	public void J4_TextoDelTutorialHastaTocarSuCaja()
+	public void TextoDelTutorialHastaTocarSuCaja()
 	{
 		Jugar(1, 3, "spanish");
 		Correr(2);
@@ -136,7 +136,7 @@ public class PartidaTests
 	}
 
 	[Fact]
-	public void J5_MarcadorDeUnJugador()
+	public void MarcadorDeUnJugador()
 	{
 		Jugar(1, 23);
 		Globales.cant_tiros = 3;
@@ -151,7 +151,7 @@ public class PartidaTests
 	}
 
 	[Fact]
-	public void J5_RelojEnSegundosYCentesimas()
+	public void RelojEnSegundosYCentesimas()
 	{
 		Jugar(1, 6);
 		var tiempo = typeof(GUI_match_control).GetField("tiempo_temp", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
@@ -165,7 +165,7 @@ public class PartidaTests
 	}
 
 	[Fact]
-	public void J5_MarcadorDeDosJugadores()
+	public void MarcadorDeDosJugadores()
 	{
 		Jugar(3, 1);
 		Globales.marcador1 = 2;
@@ -174,7 +174,7 @@ public class PartidaTests
 	}
 
 	[Fact]
-	public void J6_SeAcabaElTiempo()
+	public void SeAcabaElTiempo()
 	{
 		foreach ((int tipo, string estado, int cerraduras) in new[] { (1, "perdida", 1), (2, "ganoP1", 1), (3, "jugandose", 0) })
 		{
@@ -190,7 +190,7 @@ public class PartidaTests
 	}
 
 	[Fact]
-	public void J6_GanaQuienLlegaPrimeroAlTotalYElJugador1EnEmpate()
+	public void GanaQuienLlegaPrimeroAlTotalYElJugador1EnEmpate()
 	{
 		Jugar(2, 1);
 		Globales.marcador2 = 5;
@@ -204,7 +204,7 @@ public class PartidaTests
 	}
 
 	[Fact]
-	public void J6_SinTirosPierdeTras7Segundos()
+	public void SinTirosPierdeTras7Segundos()
 	{
 		Jugar(1, 7);
 		Jugando();
@@ -216,7 +216,7 @@ public class PartidaTests
 	}
 
 	[Fact]
-	public void J7_PausaReanudaReiniciaYVaAlMenu()
+	public void PausaReanudaReiniciaYVaAlMenu()
 	{
 		string pausa = Toque(43, 986);
 		Jugar(1, 11);
@@ -244,7 +244,7 @@ public class PartidaTests
 	}
 
 	[Fact]
-	public void J7_EscapePausaYSoloTras50CuadrosVuelveAlMenu()
+	public void EscapePausaYSoloTras50CuadrosVuelveAlMenu()
 	{
 		Jugar(1, 11);
 		Globales.tiempo_partida = -4;
@@ -260,7 +260,7 @@ public class PartidaTests
 	}
 
 	[Fact]
-	public void J8_GanarGuardaElProgresoSoloSiSube()
+	public void GanarGuardaElProgresoSoloSiSube()
 	{
 		Jugar(1, 13);
 		Globales.estado_partida = "ganoP1";
@@ -279,7 +279,7 @@ public class PartidaTests
 	}
 
 	[Fact]
-	public void J8_SiguienteSoloHastaElNivel99()
+	public void SiguienteSoloHastaElNivel99()
 	{
 		foreach ((int nivel, bool siguiente) in new[] { (99, true), (100, false) })
 		{
@@ -293,7 +293,7 @@ public class PartidaTests
 	}
 
 	[Fact]
-	public void J8_PerderYReiniciar()
+	public void PerderYReiniciar()
 	{
 		Jugar(1, 11);
 		Globales.estado_partida = "perdida";
@@ -310,7 +310,7 @@ public class PartidaTests
 	}
 
 	[Fact]
-	public void J9_MenusDeDosJugadores()
+	public void MenusDeDosJugadores()
 	{
 		Jugar(2, 1);
 		Globales.marcador2 = 5;
@@ -337,7 +337,7 @@ public class PartidaTests
 	}
 
 	[Fact]
-	public void J13_GolesDeUnoYDeDosJugadores()
+	public void GolesDeUnoYDeDosJugadores()
 	{
 		Jugar(1, 11);
 		Jugando();
@@ -354,7 +354,7 @@ public class PartidaTests
 	}
 
 	[Fact]
-	public void J13_ElGolQueLlegaAlTotalDejaLaPelotaYNoCuentaTrasElFinal()
+	public void ElGolQueLlegaAlTotalDejaLaPelotaYNoCuentaTrasElFinal()
 	{
 		Jugar(2, 1);
 		Jugando();

@@ -5,7 +5,7 @@ using static Escena;
 public class ToquesTests
 {
 	[Fact]
-	public void J10_PatadaConDosDedos()
+	public void PatadaConDosDedos()
 	{
 		Jugar(1, 11);
 		Jugando();
@@ -16,7 +16,7 @@ public class ToquesTests
 	}
 
 	[Fact]
-	public void J10_SinPatadaFueraDeLaZonaOSinTirosYElTiroSeGastaAlEmpezar()
+	public void SinPatadaFueraDeLaZonaOSinTirosYElTiroSeGastaAlEmpezar()
 	{
 		Jugar(1, 4);
 		Jugando();
@@ -35,7 +35,7 @@ public class ToquesTests
 	}
 
 	[Fact]
-	public void J10_ElDedoDeApoyoCercaLevantaLaPelota()
+	public void ElDedoDeApoyoCercaLevantaLaPelota()
 	{
 		var alturas = new List<float>();
 		foreach (int distancia in new[] { 30, 100, 250 })
@@ -56,7 +56,7 @@ public class ToquesTests
 	}
 
 	[Fact]
-	public void J10_GambetaEmpujaSuaveYDaUnToqueAlSalir()
+	public void GambetaEmpujaSuaveYDaUnToqueAlSalir()
 	{
 		const string gambeta = "0 touch 0 Began 150 512\n0.1 touch 1 Began 384 512\n0.15 touch 1 Moved 384 530";
 		Jugar(1, 11);
@@ -77,7 +77,7 @@ public class ToquesTests
 	}
 
 	[Fact]
-	public void J11_Modo2CadaJugadorEnSuMitad()
+	public void Modo2CadaJugadorEnSuMitad()
 	{
 		Jugar(2, 1);
 		Jugando();
@@ -91,7 +91,7 @@ public class ToquesTests
 	}
 
 	[Fact]
-	public void J11_AlLevantarUnDedoLosDemasSeRenumeran()
+	public void AlLevantarUnDedoLosDemasSeRenumeran()
 	{
 		Jugar(2, 1);
 		Jugando();
@@ -110,7 +110,7 @@ public class ToquesTests
 	}
 
 	[Fact]
-	public void J12_Modo3PartePorLaAlturaDeLaPelota()
+	public void Modo3PartePorLaAlturaDeLaPelota()
 	{
 		const string toques = "0 touch 0 Began 150 300\n0.1 touch 1 Began 384 600\n0.15 touch 1 Moved 384 700\n0.2 touch 1 Moved 384 770\n0.25 touch 1 Ended 384 770";
 		foreach ((int modo, bool gol) in new[] { (3, true), (2, false) })
@@ -124,7 +124,7 @@ public class ToquesTests
 	}
 
 	[Fact]
-	public void J27_UnaMarcaPorDedo()
+	public void UnaMarcaPorDedo()
 	{
 		Jugar(1, 11);
 		Correr(0.1f, "0 touch 0 Began 100 100\n0 touch 1 Began 600 100\n0 touch 2 Began 100 900");
