@@ -130,7 +130,7 @@ public class TouchControls_backup_v1 : MonoBehaviour
 								// through the y term below.
 								pos_contacto.y = pelota.transform.position.y - 0.5f * Mathf.Min(1, diametro_pelota / dist_pelota0);
 								angulo1 = Mathf.Atan2 (inicio_touch1.x - touch1.position.x, inicio_touch1.y - touch1.position.y);
-								angulo1 *= 57.29578f;
+								angulo1 *= Mathf.Rad2Deg;
 								// Screen x and y of the swipe map to world x and z; the sign flip
 								// pushes the ball the way the finger moved.
 								fuerza_tiro = new Vector3 (-(inicio_touch1.x - touch1.position.x), (pelota.transform.position.y - pos_contacto.y) * 300, -(inicio_touch1.y - touch1.position.y));

@@ -91,7 +91,7 @@ public class TouchControls_backup_v2 : MonoBehaviour
 	       pos_contacto = camara.ScreenToWorldPoint (new Vector3 (touch1.position.x, touch1.position.y, camara.transform.position.y - pelota.transform.position.y));
 	       pos_contacto.y = pelota.transform.position.y - 0.5f * Mathf.Min(1, diametro_pelota / dist_pelota0);
 	       angulo1 = Mathf.Atan2 (inicio_touch1.x - touch1.position.x, inicio_touch1.y - touch1.position.y);
-	       angulo1 *= 57.29578f;
+	       angulo1 *= Mathf.Rad2Deg;
 	       fuerza_tiro = new Vector3 (-(inicio_touch1.x - touch1.position.x), (pelota.transform.position.y - pos_contacto.y) * 300, -(inicio_touch1.y - touch1.position.y));
 	       fuerza_tiro /= (tiempo_swipe1 * 5.81f);
 	       pelota.rigidbody.AddForceAtPosition (fuerza_tiro, pos_contacto);
